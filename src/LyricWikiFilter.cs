@@ -1,0 +1,127 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Net;
+using System.IO;
+
+namespace LyricGrabber2
+{
+    /// <summary>
+    /// Reads lyrics from a lyricWiki page by scanning the raw HTML in 8192-byte chunks.
+    /// </summary>
+    class LyricWikiFilter : Filter
+    {
+        public LyricWikiFilter()
+        {
+            name = "lyricWiki";
+        }
+        override public string getLyrics(String temp, out string toFile)
+        {
+            StringBuilder sB = new StringBuilder();
+            byte[] buff = new byte[8192];
+            String buffS = null;
+            String site = "";
+            int count = 0;
+            toFile = "";
+            try
+            {
+                // formatName turns "Abc - Def" into "Abc:Def", so the URL is the base address plus
+                // "Abc:Def".
+                grabbedURL = "http://lyricwiki.org/" + (temp = formatName(temp));    // just make request and read responses.
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(grabbedURL);  // and read what responses are according to their
+                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();           // pages at http://lyricwiki.org/
+                Stream source = resp.GetResponseStream();
+                int row = 0;
+                int x = 0;
+                // Tag matching is per chunk, so a tag split across two reads is missed and that
+                // text is lost.
+                do
+                {
+                    Console.WriteLine(x += 1);
+                    count = source.Read(buff, 0, buff.Length);
+                    if (count != 0)
+                    {
+                        buffS = Encoding.UTF8.GetString(buff, 0, count);
+                        if (buffS.Contains("<pre>")) // this is the condition.
+                        {
+                            // Text after the last "<pre>" in the chunk is kept; finding "</p" in
+                            // the same chunk ends the read, otherwise row = -5 keeps collecting
+                            // chunks until "</p" shows up.
+                            buffS = buffS.Substring(buffS.LastIndexOf("<pre>") + 5);
+                            if (buffS.Contains("</p"))
+                            {
+                                buffS = buffS.Substring(0, buffS.IndexOf("</p"));
+                                row = -1;
+                            }
+                            else row = -5;
+                            sB.Append(buffS);
+                            if (row != -5) break;
+                        }
+                        else if (buffS.Contains("</pre>") || row == -5)
+                        {
+                            if (buffS.Contains("</p"))
+                            {
+                                buffS = buffS.Substring(0, buffS.IndexOf("</p"));
+                                row = -999;
+                            }
+                            sB.Append(buffS);
+                            if (row == -999) break;
+                        }
+                        if (buffS.Contains("<div id=\"lyric\">"))
+                        {
+                            // The literal "<div id=\"lyric\">" is 16 characters long, hence the
+                            // +16.
+                            buffS = buffS.Substring(buffS.LastIndexOf("<div id=\"lyric\">") + 16);
+                            if (buffS.Contains("</d"))
+                                buffS = buffS.Substring(0, buffS.IndexOf("</d"));
+                            else row++;
+                            sB.Append(buffS);
+                            if (row == 0) break;
+                        }
+                        else if (buffS.Contains("</div>") && row > 0)
+                        {
+                            buffS = buffS.Substring(0, buffS.IndexOf("</div>"));
+                            sB.Append(buffS);
+                            break;
+                        }
+
+                    }
+                } while (count > 0);
+
+            }
+            catch
+            {
+                // Any network or read failure returns this marker, which the caller treats as a
+                // miss.
+                toFile = "";
+                return "Connection problem";
+            }
+            buffS = sB.ToString();
+            // HTML breaks become line ends; "<br/>" is normalised first so one Replace handles
+            // both forms. Other "<br" variants stay as they are.
+            if (buffS.IndexOf("<br") != -1)                                  // if reading is okay, add it to stringbuilder
+            {                                                                // <br> is waaay to <br /> in application language.
+                buffS = buffS.Replace("<br/>", "<br />");
+                toFile += buffS.Replace("<br />", "\r\n");                   // and set lyrics accordingly
+                site = site + buffS.Replace("<br />", Environment.NewLine);
+            }
+            else
+            {
+                toFile += buffS.Replace("\n", "\r\n");                   // and set lyrics
+                site = site + buffS.Replace("\n", Environment.NewLine);  // thats all :)
+            }
+            return site;
+        }
+        override public string formatName(String reqSong)
+        {
+            // Needs a space before and after the dash: the artist stops one character before '-',
+            // the song starts two after it. Colons in the title become "_-" so they can't be taken
+            // for the artist separator.
+            string tmp = reqSong.Substring(0, reqSong.IndexOf('-') - 1).Trim();
+            tmp = tmp + ":" + reqSong.Substring(reqSong.IndexOf('-') + 2).Trim().Replace(":", "_-");
+            tmp = tmp.Replace(" ", "_");
+            tmp = tmp.Replace("´", "'");
+            return tmp;
+        }
+    }
+}
