@@ -35,6 +35,7 @@ namespace LyricGrabber2
             filters = new ArrayList();
             filters.Add(new SeekLyricsFilter());
             filters.Add(new DarkLyricsFilter());
+            filters.Add(new LyricWikiFilter());
             InitializeComponent();
             if (!Properties.Settings.Default.settingsEntered)// if I wasn't able to read stored settings
             {
@@ -343,6 +344,7 @@ namespace LyricGrabber2
                 Stream source = resp.GetResponseStream();                   // just got response and get the version as string
                 Console.WriteLine(DateTime.Now.ToBinary());                 // if it's bigger then I get new verions :)
                 int count = source.Read(buff, 0, buff.Length);
+                resp.Close();                                               // frees the connection for the next request
                 // The reply starts with the version as five ASCII digits, compared with
                 // currentVersion, so "00085" beats 84. From byte 6 on is the text passed to
                 // UpdateMe.

@@ -87,6 +87,7 @@ namespace LyricGrabber2
 
                     }
                 } while (count > 0);
+                resp.Close();
 
             }
             catch

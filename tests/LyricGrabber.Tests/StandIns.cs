@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace LyricGrabber2.Tests
+{
+    /// <summary>
+    /// Starts stubs/lyricsites.py on a free port for the web hosts and points every request at
+    /// it; settings and isolated storage go to a folder of the test run's own.
+    /// </summary>
+    public class StandIns : IDisposable
+    {
+        public static readonly string Root = findRoot(AppDomain.CurrentDomain.BaseDirectory);
+        readonly string home = Path.Combine(Path.GetTempPath(), "lyricgrabber-tests-" + Guid.NewGuid());
+        readonly Process proxy;
+
+        public StandIns()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            proxy = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", "lyricsites.py") + "\" " + port) { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    break;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+        }
+
+        static string findRoot(string dir)
+        {
+            while (!Directory.Exists(Path.Combine(dir, "stubs")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            return dir;
+        }
+
+        public void Dispose()
+        {
+            proxy.Kill();
+            Directory.Delete(home, true);
+        }
+    }
+}
