@@ -144,8 +144,11 @@ namespace LyricGrabber2.Tests
 
             field<ToolStripMenuItem>(form, "selectFolderForToolStripMenuItem").PerformClick();
             field<TextBox>(opened<Options>(), "pathBox").Text = "Cancelled";
+            Settings.Default.backColor = Color.Navy;                        // as the colour dialog sets it
+            Assert.Equal(Color.Navy, field<TextBox>(form, "lyrics").BackColor);
             field<Button>(opened<Options>(), "cancelButton").PerformClick();
             Assert.Equal(Path.Combine(dir, "Elsewhere"), Settings.Default.path);
+            Assert.Equal(Color.White, field<TextBox>(form, "lyrics").BackColor);
         }
 
         [Fact]
@@ -201,6 +204,7 @@ namespace LyricGrabber2.Tests
             start();
             Assert.Equal(string.Join(Environment.NewLine, "Down the stair the lanterns sway", "iron keys that rust away", "", "echoes answer what we say"), search("Grimhollow - Lanterns Below"));
             Assert.Equal("Lyrics grabbed from: DarkLyrics", grabbedFrom);
+            Assert.Equal("Keep the watch until the dawn", search("Grimhollow - The Last Vigil"));     // the album's last
         }
 
         [Fact]

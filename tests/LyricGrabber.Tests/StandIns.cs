@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace LyricGrabber2.Tests
 {
@@ -39,6 +40,8 @@ namespace LyricGrabber2.Tests
                 }
             }
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
+            // as Program does: a paint that fails while a fetch writes the controls ends no test
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { Console.WriteLine(e.Exception); };
         }
 
         static string findRoot(string dir)
