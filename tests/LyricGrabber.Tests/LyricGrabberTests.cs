@@ -30,7 +30,11 @@ namespace LyricGrabber2.Tests
             Directory.CreateDirectory(dir);
             nowPlaying = Path.Combine(dir, "playing.txt");
             Environment.SetEnvironmentVariable("WINAMP_NOW_PLAYING", nowPlaying);
-            Settings.Default.Reset();
+            // Mono's Reset keeps what was saved: the tests' saved settings go, and the defaults load.
+            foreach (string company in Directory.GetDirectories(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)))
+                foreach (string saved in Directory.GetDirectories(company, "LyricGrabber.Tests*"))
+                    Directory.Delete(saved, true);
+            Settings.Default.Reload();
             Settings.Default.settingsEntered = true;
             Settings.Default.update = false;
             Settings.Default.path = Path.Combine(dir, "Lyrics");

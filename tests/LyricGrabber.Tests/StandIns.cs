@@ -10,18 +10,15 @@ namespace LyricGrabber2.Tests
 {
     /// <summary>
     /// Starts stubs/lyricsites.py on a free port for the web hosts and points every request at
-    /// it; settings and isolated storage go to a folder of the test run's own.
+    /// it.
     /// </summary>
     public class StandIns : IDisposable
     {
         public static readonly string Root = findRoot(AppDomain.CurrentDomain.BaseDirectory);
-        readonly string home = Path.Combine(Path.GetTempPath(), "lyricgrabber-tests-" + Guid.NewGuid());
         readonly Process proxy;
 
         public StandIns()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, "config"));
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
@@ -54,7 +51,6 @@ namespace LyricGrabber2.Tests
         public void Dispose()
         {
             proxy.Kill();
-            Directory.Delete(home, true);
         }
     }
 }
