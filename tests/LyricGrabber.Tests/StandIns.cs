@@ -14,7 +14,7 @@ namespace LyricGrabber2.Tests
     /// </summary>
     public class StandIns : IDisposable
     {
-        public static readonly string Root = findRoot(AppDomain.CurrentDomain.BaseDirectory);
+        static readonly string root = findRoot(AppDomain.CurrentDomain.BaseDirectory);
         readonly Process proxy;
 
         public StandIns()
@@ -23,7 +23,7 @@ namespace LyricGrabber2.Tests
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            proxy = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", "lyricsites.py") + "\" " + port) { UseShellExecute = false });
+            proxy = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "lyricsites.py") + "\" " + port) { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
                 try
