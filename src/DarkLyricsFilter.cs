@@ -45,8 +45,8 @@ namespace LyricGrabber2
         override public string formatName(String reqSong)
         {
             // "Abc - Def Ghi" becomes "Abc+Def+Ghi"
-            string artist = reqSong.Substring(0, reqSong.IndexOf('-')).Trim();
-            return WebUtility.UrlEncode(artist + " " + reqSong.Substring(reqSong.IndexOf('-') + 1).Trim());
+            string artist = reqSong.Substring(0, separatorAt(reqSong)).Trim();
+            return WebUtility.UrlEncode(artist + " " + reqSong.Substring(separatorAt(reqSong) + 1).Trim());
         }
     }
 }

@@ -16,6 +16,14 @@ namespace LyricGrabber2
         abstract public string getLyrics(String temp, out string toFile);
         abstract public string formatName(String reqSong);
 
+        // Where the '-' that parts artist from song stands: the first one with a space on each
+        // side, so an artist may hold a hyphen, else the first one.
+        public static int separatorAt(string name)
+        {
+            int dash = name.IndexOf(" - ");
+            return dash == -1 ? name.IndexOf('-') : dash + 1;
+        }
+
         protected static string readPage(string url)
         {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);

@@ -39,11 +39,12 @@ namespace LyricGrabber2
             InitializeComponent();
             if (!Properties.Settings.Default.settingsEntered)// if I wasn't able to read stored settings
             {
+                StreamReader sr = null;
                 try
                 {
                     // then settings saved by older versions
                     IsolatedStorageFileStream fs = new IsolatedStorageFileStream("deneme.dat", FileMode.Open);
-                    StreamReader sr = new StreamReader(fs);
+                    sr = new StreamReader(fs);
                     // The old file holds one value per line in a fixed order: save flag, path,
                     // update flag, last update as DateTime binary, back color as ARGB int. A
                     // missing or malformed line throws and falls to the catch.
@@ -62,6 +63,7 @@ namespace LyricGrabber2
                 }
                 catch // and if I didn't succeeded in that, then first time user
                 {     // open the options menu
+                    if (sr != null) sr.Close();  // an old file with a missing or malformed line is closed too
                     Options opt = new Options(this);
                     opt.Show(); // now you have a reason to enter options at least one time
                 }
@@ -71,8 +73,8 @@ namespace LyricGrabber2
         private void Form1_Load(object sender, EventArgs e)
         {
             label1.Text = WinampLib.GetCurrentSongTitle();                      // When form is created, display current song playing
-            // Turned off because getLyrics and stayCorrect run on worker threads and write to
-            // label1, lyrics, linkLabel1 and deleteLyric directly.
+            // Turned off because getLyrics runs on a worker thread and reads label1 there; its
+            // writes to the controls are handed to the form's thread with Invoke.
             Control.CheckForIllegalCrossThreadCalls = false;                           // and set these variables of the application
             getterTh = new Thread(getLyrics);
             getterTh.Start();
@@ -118,7 +120,7 @@ namespace LyricGrabber2
             if (songChanged)   // name is used to get song, at times when winamp also changes song name its creating little problem
             {                  // update() and this methot runs on same time so.... with this code,
                 normalName = realName;  // update tells this function that song is changed, here is new name, normalName!
-                label1.Text = realName;
+                Invoke((MethodInvoker)delegate { label1.Text = realName; });
                 songChanged = false;
                 getFileName(realName);
             }
@@ -138,11 +140,11 @@ namespace LyricGrabber2
             // player title, so the two can differ.
             string tmp = formatName(label1.Text.Trim());                         // tmp is final name.
             if (tmp.Equals("no way"))
-                lyrics.Text = "Listen something!";
+                Invoke((MethodInvoker)delegate { lyrics.Text = "Listen something!"; });
             else
             {
                 thisSong = tmp;
-                lyrics.Text = "";
+                Invoke((MethodInvoker)delegate { lyrics.Text = ""; });
                 Console.WriteLine(tmp);
                 // Order of sources: local file, then the SOAP service, then each filter in the
                 // filters list.
@@ -156,22 +158,32 @@ namespace LyricGrabber2
 
         private bool getLyricsBySOAP(String temp)
         {
-            this.UseWaitCursor = true;
-            // Needs a '-' in temp, which formatName guarantees; IndexOf("-") - 1 drops the space
-            // before the dash, so "Abc - Def" gives artist "Abc" and song " Def".
-            string artist = temp.Substring(0, temp.IndexOf("-") - 1);
-            string song = temp.Substring(temp.IndexOf("-") + 1);
+            Invoke((MethodInvoker)delegate { this.UseWaitCursor = true; });
+            // Needs a '-' in temp, which formatName guarantees; the artist ends at the spaced dash,
+            // or at the first '-' without one, so "Ab-c - Def" gives artist "Ab-c" and song " Def".
+            string artist = temp.Substring(0, Filter.separatorAt(temp)).Trim();
+            string song = temp.Substring(Filter.separatorAt(temp) + 1);
             bool success = false;
             lyricwiki.LyricWiki lWiki = new lyricwiki.LyricWiki();
             lyricwiki.LyricsResult lResult = new lyricwiki.LyricsResult();
-            lResult = lWiki.getSong(artist, song);
+            try
+            {
+                lResult = lWiki.getSong(artist, song);
+            }
+            catch   // no answer, as when the network is down, is a miss: the filters are tried next
+            {
+                lResult.lyrics = "Not found";
+            }
             // The service reports a miss with the literal text "Not found"; any other text is
             // shown and saved.
             if (!lResult.lyrics.Equals("Not found"))
             {
-                linkLabel1.Text = "Lyrics grabbed from: lyricWiki";
-                grabbedURL = lResult.url;
-                lyrics.Text = lResult.lyrics.Replace("\n", Environment.NewLine);
+                Invoke((MethodInvoker)delegate
+                {
+                    linkLabel1.Text = "Lyrics grabbed from: lyricWiki";
+                    grabbedURL = lResult.url;
+                    lyrics.Text = lResult.lyrics.Replace("\n", Environment.NewLine);
+                });
                 // Saves the raw text with '\n' line ends, while the display gets
                 // Environment.NewLine.
                 saveLyric(lResult.lyrics);
@@ -179,12 +191,18 @@ namespace LyricGrabber2
             }
             else
             {
-                lyrics.Text = "Lyrics can't be found!";
-                linkLabel1.Text = "Lyrics can't be grabbed from: lyricWiki";
+                Invoke((MethodInvoker)delegate
+                {
+                    lyrics.Text = "Lyrics can't be found!";
+                    linkLabel1.Text = "Lyrics can't be grabbed from: lyricWiki";
+                });
             }
-            linkLabel1.LinkVisited = false;
-            localLyric = false;
-            this.UseWaitCursor = false;
+            Invoke((MethodInvoker)delegate
+            {
+                linkLabel1.LinkVisited = false;
+                localLyric = false;
+                this.UseWaitCursor = false;
+            });
             return success;
 
         }
@@ -225,10 +243,13 @@ namespace LyricGrabber2
                     lines += tmp + Environment.NewLine;
                 }
                 sr.Close();
-                lyrics.Text = lines;                      // yeah i got some nice lyrics
-                deleteLyric.Enabled = true;               // now there's also a reason to delete them.
-                linkLabel1.LinkVisited = false;              // and links are okaay for use.
-                linkLabel1.Text = "Lyrics grabbed from local drive";
+                Invoke((MethodInvoker)delegate
+                {
+                    lyrics.Text = lines;                      // yeah i got some nice lyrics
+                    deleteLyric.Enabled = true;               // now there's also a reason to delete them.
+                    linkLabel1.LinkVisited = false;              // and links are okaay for use.
+                    linkLabel1.Text = "Lyrics grabbed from local drive";
+                });
                 localLyric = true;
                 return true;
             }
@@ -242,8 +263,11 @@ namespace LyricGrabber2
             // Filters are tried in list order and the first non-empty result wins.
             foreach (Filter f in filters)     // get it from internet
             {
-                this.UseWaitCursor = true;
-                deleteLyric.Enabled = false;                    // no need to delete lyrics :)
+                Invoke((MethodInvoker)delegate
+                {
+                    this.UseWaitCursor = true;
+                    deleteLyric.Enabled = false;                    // no need to delete lyrics :)
+                });
                 string lines = "";
                 string lyrFile = "";
                 lines = f.getLyrics(temp, out lyrFile);                 // this pretty important function tells all about it.
@@ -254,18 +278,24 @@ namespace LyricGrabber2
                 // to the next filter.
                 if (!(lines.Trim().Equals("") || lines.Equals("Connection problem")))
                 {                                     // i got some lyrics here!
-                    lyrics.Text = lines;
-                    linkLabel1.Text = "Lyrics grabbed from: " + f.name;    // show from where they came from
-                    localLyric = false;
+                    Invoke((MethodInvoker)delegate
+                    {
+                        lyrics.Text = lines;
+                        linkLabel1.Text = "Lyrics grabbed from: " + f.name;    // show from where they came from
+                        localLyric = false;
+                    });
                     saveLyric(lyrFile);                 // and save it. sometimes zero byte error.
-                    this.UseWaitCursor = false;
+                    Invoke((MethodInvoker)delegate { this.UseWaitCursor = false; });
                     break;
                 }
-                lyrics.Text = "Lyrics can't be found!";
-                linkLabel1.LinkVisited = false;
-                linkLabel1.Text = "Lyrics can't be grabbed from: " + f.name;
-                localLyric = false;
-                this.UseWaitCursor = false;
+                Invoke((MethodInvoker)delegate
+                {
+                    lyrics.Text = "Lyrics can't be found!";
+                    linkLabel1.LinkVisited = false;
+                    linkLabel1.Text = "Lyrics can't be grabbed from: " + f.name;
+                    localLyric = false;
+                    this.UseWaitCursor = false;
+                });
             }
         }
         private void saveLyric(string lyr)             // after we got lyrics...
@@ -279,9 +309,8 @@ namespace LyricGrabber2
                 // the next lookup goes online instead of showing nothing.
                 if (!f.Exists)
                 {
-                    StreamWriter sW = f.CreateText();             // fileName has no special characters.
-                    sW.Write(lyr);     // write and close...
-                    sW.Close();
+                    using (StreamWriter sW = f.CreateText())             // fileName has no special characters.
+                        sW.Write(lyr);     // write and close, also when the fetch is aborted
                 }
                 else if (f.Length == 0)    // weird case when zero byte error occurs.
                 {                                    // if zero byte, delete lyric so we won't grab from local again.
@@ -337,10 +366,11 @@ namespace LyricGrabber2
         private void lookForUpdate()  // and it is page with my curVersion.
         {
             byte[] buff = new byte[10000];
+            HttpWebResponse resp = null;
             try
             {
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://lyrics.updates.example/curver.txt");
-                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
+                resp = (HttpWebResponse)req.GetResponse();
                 Stream source = resp.GetResponseStream();                   // just got response and get the version as string
                 Console.WriteLine(DateTime.Now.ToBinary());                 // if it's bigger then I get new verions :)
                 int count = source.Read(buff, 0, buff.Length);
@@ -361,6 +391,7 @@ namespace LyricGrabber2
             }                   // all the time.
             catch
             {
+                if (resp != null) resp.Close();     // a read that failed frees the connection too
                 Console.WriteLine("Couldn't reach server for update!");
             }
         }

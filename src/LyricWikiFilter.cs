@@ -19,17 +19,20 @@ namespace LyricGrabber2
         {
             StringBuilder sB = new StringBuilder();
             byte[] buff = new byte[8192];
+            char[] chars = new char[Encoding.UTF8.GetMaxCharCount(buff.Length)];
+            Decoder utf8 = Encoding.UTF8.GetDecoder();       // keeps a character split between two reads for the next
             String buffS = null;
             String site = "";
             int count = 0;
             toFile = "";
+            HttpWebResponse resp = null;
             try
             {
                 // formatName turns "Abc - Def" into "Abc:Def", so the URL is the base address plus
                 // "Abc:Def".
                 grabbedURL = "http://lyricwiki.org/" + (temp = formatName(temp));    // just make request and read responses.
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(grabbedURL);  // and read what responses are according to their
-                HttpWebResponse resp = (HttpWebResponse)req.GetResponse();           // pages at http://lyricwiki.org/
+                resp = (HttpWebResponse)req.GetResponse();                           // pages at http://lyricwiki.org/
                 Stream source = resp.GetResponseStream();
                 int row = 0;
                 int x = 0;
@@ -41,7 +44,7 @@ namespace LyricGrabber2
                     count = source.Read(buff, 0, buff.Length);
                     if (count != 0)
                     {
-                        buffS = Encoding.UTF8.GetString(buff, 0, count);
+                        buffS = new string(chars, 0, utf8.GetChars(buff, 0, count, chars, 0));
                         if (buffS.Contains("<pre>")) // this is the condition.
                         {
                             // Text after the last "<pre>" in the chunk is kept; finding "</p" in
@@ -78,11 +81,15 @@ namespace LyricGrabber2
                             sB.Append(buffS);
                             if (row == 0) break;
                         }
-                        else if (buffS.Contains("</div>") && row > 0)
+                        else if (row > 0)        // a chunk without "</div>" is in the middle of the lyrics
                         {
-                            buffS = buffS.Substring(0, buffS.IndexOf("</div>"));
+                            if (buffS.Contains("</div>"))
+                            {
+                                buffS = buffS.Substring(0, buffS.IndexOf("</div>"));
+                                row = 0;
+                            }
                             sB.Append(buffS);
-                            break;
+                            if (row == 0) break;
                         }
 
                     }
@@ -93,7 +100,8 @@ namespace LyricGrabber2
             catch
             {
                 // Any network or read failure returns this marker, which the caller treats as a
-                // miss.
+                // miss; a read that failed frees its connection too.
+                if (resp != null) resp.Close();
                 toFile = "";
                 return "Connection problem";
             }
@@ -115,11 +123,10 @@ namespace LyricGrabber2
         }
         override public string formatName(String reqSong)
         {
-            // Needs a space before and after the dash: the artist stops one character before '-',
-            // the song starts two after it. Colons in the title become "_-" so they can't be taken
-            // for the artist separator.
-            string tmp = reqSong.Substring(0, reqSong.IndexOf('-') - 1).Trim();
-            tmp = tmp + ":" + reqSong.Substring(reqSong.IndexOf('-') + 2).Trim().Replace(":", "_-");
+            // The artist ends at the spaced dash, or at the first '-' without one. Colons in the
+            // title become "_-" so they can't be taken for the artist separator.
+            string tmp = reqSong.Substring(0, separatorAt(reqSong)).Trim();
+            tmp = tmp + ":" + reqSong.Substring(separatorAt(reqSong) + 1).Trim().Replace(":", "_-");
             tmp = tmp.Replace(" ", "_");
             tmp = tmp.Replace("´", "'");
             return tmp;

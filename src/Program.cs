@@ -15,8 +15,7 @@ namespace LyricGrabber2
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // Mono ends the program on an exception in the message loop, where Windows asks whether
-            // to go on. The form's threads write its controls, and under Mono a control can then
-            // fail a paint: it is written out and the program goes on.
+            // to go on: it is written out and the program goes on.
             Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { Console.WriteLine(e.Exception); };
             Application.Run(new LyricGrabber());
         }

@@ -33,8 +33,8 @@ namespace LyricGrabber2
         override public string formatName(String reqSong)
         {
             // "Abc Def - Ghi" becomes "Abc-Def/Ghi"
-            string artist = reqSong.Substring(0, reqSong.IndexOf('-')).Trim().Replace(' ', '-');
-            return artist + "/" + reqSong.Substring(reqSong.IndexOf('-') + 1).Trim().Replace(' ', '-');
+            string artist = reqSong.Substring(0, separatorAt(reqSong)).Trim().Replace(' ', '-');
+            return artist + "/" + reqSong.Substring(separatorAt(reqSong) + 1).Trim().Replace(' ', '-');
         }
     }
 }

@@ -2,7 +2,8 @@
 """Stand-in for the web hosts LyricGrabber reaches, none of which can be had here: the lyricWiki
 SOAP service and pages (lyricwiki.org), SeekLyrics, DarkLyrics and the update server. An HTTP
 proxy on 127.0.0.1:PORT that picks the site by the request's Host and answers from that site's
-own store of made-up lyrics in stubs/sites/, looked up anew on each request.
+own store of made-up lyrics in stubs/sites/ (or the folder given after PORT), looked up anew on
+each request.
 Start: python3 stubs/lyricsites.py PORT, then run the program with http_proxy=http://127.0.0.1:PORT"""
 import html
 import os
@@ -12,7 +13,7 @@ import urllib.parse
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from xml.etree import ElementTree
 
-STORE = os.path.join(os.path.dirname(os.path.abspath(__file__)), "sites")
+STORE = sys.argv[2] if len(sys.argv) > 2 else os.path.join(os.path.dirname(os.path.abspath(__file__)), "sites")
 
 
 def songs(site):

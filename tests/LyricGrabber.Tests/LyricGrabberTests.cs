@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Security.Policy;
 using System.Threading;
@@ -23,10 +24,12 @@ namespace LyricGrabber2.Tests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "lyricgrabber-" + Guid.NewGuid());
         readonly string nowPlaying;
+        readonly StandIns standIns;
         LyricGrabber form;
 
-        public LyricGrabberTests()
+        public LyricGrabberTests(StandIns standIns)
         {
+            this.standIns = standIns;
             Directory.CreateDirectory(dir);
             nowPlaying = Path.Combine(dir, "playing.txt");
             Environment.SetEnvironmentVariable("WINAMP_NOW_PLAYING", nowPlaying);
@@ -66,10 +69,17 @@ namespace LyricGrabber2.Tests
             return Settings.Default.path + "\\" + name[0] + "\\" + name + ".txt";
         }
 
-        // Joined, not pumped: under Mono, painting while a fetch thread writes the controls can fail.
+        // Pumped: the fetch thread hands its writes to the form's thread.
         void fetched()
         {
-            Assert.True(field<Thread>(form, "getterTh").Join(30000), "timed out");
+            Thread getter = field<Thread>(form, "getterTh");
+            Stopwatch w = Stopwatch.StartNew();
+            while (getter.IsAlive)
+            {
+                Assert.True(w.Elapsed.TotalSeconds < 30, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
 
         void start()
@@ -197,9 +207,59 @@ namespace LyricGrabber2.Tests
         public void SongOnlySeekLyricsKnows()
         {
             start();
+            Thread formThread = Thread.CurrentThread;
+            bool writtenElsewhere = false;
+            field<TextBox>(form, "lyrics").TextChanged += delegate { writtenElsewhere |= Thread.CurrentThread != formThread; };
             Assert.Equal("Tin roof drumming, the gutters humming" + Environment.NewLine + "every drop a small parade", search("Copper Finch - Rain On Rooftops"));
             Assert.Equal("Lyrics grabbed from: SeekLyrics", grabbedFrom);
             Assert.Equal("Tin roof drumming, the gutters humming\r\nevery drop a small parade", File.ReadAllText(lyricFile("Copper Finch - Rain On Rooftops")));
+            Assert.False(writtenElsewhere, "the fetch thread wrote the lyrics box itself");
+        }
+
+        // every host but the SOAP service, which can't be reached
+        class SoapServiceDown : IWebProxy
+        {
+            readonly IWebProxy hosts = WebRequest.DefaultWebProxy;
+            public ICredentials Credentials { get; set; }
+
+            public Uri GetProxy(Uri destination)
+            {
+                return destination.AbsolutePath == "/server.php" ? new Uri("http://127.0.0.1:1") : hosts.GetProxy(destination);
+            }
+
+            public bool IsBypassed(Uri host)
+            {
+                return false;
+            }
+        }
+
+        [Fact]
+        public void FiltersAreAskedWhenTheSoapServiceIsDown()
+        {
+            Settings.Default.save = false;
+            start();
+            IWebProxy up = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new SoapServiceDown();
+            try
+            {
+                Assert.Equal("Tin roof drumming, the gutters humming" + Environment.NewLine + "every drop a small parade", search("Copper Finch - Rain On Rooftops"));
+                Assert.Equal("Lyrics grabbed from: SeekLyrics", grabbedFrom);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = up;
+            }
+        }
+
+        [Fact]
+        public void ArtistEndsAtTheSpacedDashElseAtTheFirstDash()
+        {
+            Settings.Default.save = false;
+            start();
+            Assert.StartsWith("The kettle sings a silver tune", search("Paper Lanterns-Kettle Moon"));
+            Assert.StartsWith("the ladder hums beneath our feet", search("Half-Moon Choir - Don't Look Down"));
+            Assert.Equal("Lyrics grabbed from: lyricWiki", grabbedFrom);
+            Assert.Equal("Lyrics can't be found!", search("-Kettle Moon"));
         }
 
         [Fact]
@@ -221,6 +281,10 @@ namespace LyricGrabber2.Tests
                 Assert.StartsWith("Hush now, the boats are sleeping" + Environment.NewLine, search("Velvet Harbor - Don\u00b4t Wake The Tide"));
                 Assert.Equal("Lyrics grabbed from: lyricWiki", grabbedFrom);
             }
+            Assert.StartsWith("the ladder hums beneath our feet", search("Half-Moon Choir - Don\u00b4t Look Down"));
+            string[] lines = Enumerable.Range(1, 600).Select(i => "line " + i + " of a song longer than two reads").ToArray();
+            File.AppendAllText(Path.Combine(standIns.sites, "lyricwiki.txt"), "## Long Harbor | Don't Stop\n" + string.Join("\n", lines) + "\n");
+            Assert.Equal(string.Join(Environment.NewLine, lines) + Environment.NewLine, search("Long Harbor - Don\u00b4t Stop"));
         }
 
         [Fact]

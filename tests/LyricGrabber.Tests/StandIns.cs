@@ -9,21 +9,25 @@ using System.Windows.Forms;
 namespace LyricGrabber2.Tests
 {
     /// <summary>
-    /// Starts stubs/lyricsites.py on a free port for the web hosts and points every request at
-    /// it.
+    /// Starts stubs/lyricsites.py on a free port for the web hosts, answering from a copy of
+    /// stubs/sites that a test may add to, and points every request at it.
     /// </summary>
     public class StandIns : IDisposable
     {
         static readonly string root = findRoot(AppDomain.CurrentDomain.BaseDirectory);
+        public readonly string sites = Path.Combine(Path.GetTempPath(), "lyricsites-" + Guid.NewGuid());
         readonly Process proxy;
 
         public StandIns()
         {
+            Directory.CreateDirectory(sites);
+            foreach (string store in Directory.GetFiles(Path.Combine(root, "stubs", "sites")))
+                File.Copy(store, Path.Combine(sites, Path.GetFileName(store)));
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
-            proxy = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "lyricsites.py") + "\" " + port) { UseShellExecute = false });
+            proxy = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "lyricsites.py") + "\" " + port + " \"" + sites + "\"") { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
                 try
@@ -37,7 +41,7 @@ namespace LyricGrabber2.Tests
                 }
             }
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
-            // as Program does: a paint that fails while a fetch writes the controls ends no test
+            // as Program does: an exception in the message loop ends no test
             Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { Console.WriteLine(e.Exception); };
         }
 
@@ -51,6 +55,7 @@ namespace LyricGrabber2.Tests
         public void Dispose()
         {
             proxy.Kill();
+            Directory.Delete(sites, true);
         }
     }
 }
