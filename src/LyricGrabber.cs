@@ -381,8 +381,8 @@ namespace LyricGrabber2
                 int newVers = Convert.ToInt32(Encoding.ASCII.GetString(buff, 0, 5));
                 if (newVers > currentVersion)
                 {
-                    string curVers = Convert.ToString(Encoding.ASCII.GetString(buff, 6, Math.Max(count - 6, 0)));
-                    UpdateMe up = new UpdateMe(curVers);        // show some Message about the update, and ways to go there... :)
+                    string message = Encoding.ASCII.GetString(buff, 6, Math.Max(count - 6, 0));
+                    UpdateMe up = new UpdateMe(message);        // show some Message about the update, and ways to go there... :)
                     up.Show();
                 }
                 // Recorded only after a reply parses; a failed request leaves lastUpdate as is, so
