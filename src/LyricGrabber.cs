@@ -321,11 +321,10 @@ namespace LyricGrabber2
 
         private string formatName(string reqSong) // capitalizes the first letter of each word, rest lowercase
         {
-            string s = reqSong;
             int i = 0;
-            string heh;
-            string site = "";
-            foreach (string t in s.Split(' '))               // splits are done here, blanks are the seperating chars
+            string word;
+            string formatted = "";
+            foreach (string t in reqSong.Split(' '))         // splits are done here, blanks are the seperating chars
             {
                 // Empty pieces come from repeated spaces and are dropped, so "a  b" becomes "A B
                 // ".
@@ -334,16 +333,16 @@ namespace LyricGrabber2
                     // A word starting with a non-letter has its first two characters upper-cased,
                     // so "(live" becomes "(Live".
                     if (!char.IsLetterOrDigit(t, 0) && t.Length > 1)
-                        heh = t.Substring(0, 2).ToUpperInvariant().Trim() + t.Substring(2, (t.Length - 2)).ToLowerInvariant().Trim();
+                        word = t.Substring(0, 2).ToUpperInvariant().Trim() + t.Substring(2, (t.Length - 2)).ToLowerInvariant().Trim();
                     else
-                        heh = t.Substring(0, 1).ToUpperInvariant().Trim() + t.Substring(1, (t.Length - 1)).ToLowerInvariant().Trim();
-                    site += heh + " ";
+                        word = t.Substring(0, 1).ToUpperInvariant().Trim() + t.Substring(1, (t.Length - 1)).ToLowerInvariant().Trim();
+                    formatted += word + " ";
                 }
                 i++;
                 // reqSong is replaced only after the last piece; the result keeps a trailing
                 // space.
-                if (i == s.Split(' ').Length)
-                    reqSong = site;
+                if (i == reqSong.Split(' ').Length)
+                    reqSong = formatted;
             }
             string tmp = "no way";
             // Only names with a '-' are accepted; anything else returns "no way", which getLyrics
