@@ -22,7 +22,7 @@ namespace LyricGrabber2
             char[] chars = new char[Encoding.UTF8.GetMaxCharCount(buff.Length)];
             Decoder utf8 = Encoding.UTF8.GetDecoder();       // keeps a character split between two reads for the next
             String buffS = null;
-            String site = "";
+            String lyrics = "";
             int count = 0;
             toFile = "";
             HttpWebResponse resp = null;
@@ -35,12 +35,12 @@ namespace LyricGrabber2
                 resp = (HttpWebResponse)req.GetResponse();                           // pages at http://lyricwiki.org/
                 Stream source = resp.GetResponseStream();
                 int row = 0;
-                int x = 0;
+                int reads = 0;
                 // Tag matching is per chunk, so a tag split across two reads is missed and that
                 // text is lost.
                 do
                 {
-                    Console.WriteLine(x += 1);
+                    Console.WriteLine(reads += 1);
                     count = source.Read(buff, 0, buff.Length);
                     if (count != 0)
                     {
@@ -112,14 +112,14 @@ namespace LyricGrabber2
             {                                                                // <br> is waaay to <br /> in application language.
                 buffS = buffS.Replace("<br/>", "<br />");
                 toFile += buffS.Replace("<br />", "\r\n");                   // and set lyrics accordingly
-                site = site + buffS.Replace("<br />", Environment.NewLine);
+                lyrics = lyrics + buffS.Replace("<br />", Environment.NewLine);
             }
             else
             {
                 toFile += buffS.Replace("\n", "\r\n");                   // and set lyrics
-                site = site + buffS.Replace("\n", Environment.NewLine);  // thats all :)
+                lyrics = lyrics + buffS.Replace("\n", Environment.NewLine);  // thats all :)
             }
-            return site;
+            return lyrics;
         }
         override public string formatName(String reqSong)
         {
